@@ -179,11 +179,11 @@ namespace FENLETEC.Tool
 		[System.STAThread]
 		private static void Main() 
 		{
-			// This must run before any control is created, so it comes before new MainForm().
+			// This must run before any control is created, so it comes before new ToolForm().
 			System.Windows.Forms.Application.EnableVisualStyles();
 			// Run blocks until this form closes, so the File > Exit item also ends the
 			// application.
-			System.Windows.Forms.Application.Run(new MainForm());
+			System.Windows.Forms.Application.Run(new ToolForm());
 		}
 		#endregion
 	}

@@ -12,6 +12,7 @@ using FENLETEC.Classes;
 using FENLETEC.Classes.Configuration;
 using FENLETEC.Classes.BasicData;
 using FENLETEC.Classes.DataBase;
+using AKTVersion = FENLETEC.Tool.Version.Version;
 
 namespace FENLETEC.Tool.Views
 {
@@ -310,6 +311,30 @@ namespace FENLETEC.Tool.Views
                         // against the schema the previous one left. Each threshold is the integer
                         // form of a version. A database below it gets that script, and so does
                         // every script after it.
+                        if (dbVersion < 2000000)
+                        {
+                            queries.AddRange(UpdateDataBaseVersion2.Create());
+                        }
+                        if (dbVersion < 2001000)
+                        {
+                            queries.AddRange(UpdateDataBaseVersion2_1_0.Create());
+                        }
+                        if (dbVersion < 2002000)
+                        {
+                            queries.AddRange(UpdateDataBaseVersion2_2_0.Create());
+                        }
+                        if (dbVersion < 2003000)
+                        {
+                            queries.AddRange(UpdateDataBaseVersion2_3_0.Create());
+                        }
+                        if (dbVersion < 2004000)
+                        {
+                            queries.AddRange(UpdateDataBaseVersion2_4_0.Create());
+                        }
+                        if (dbVersion < 2005000)
+                        {
+                            queries.AddRange(UpdateDataBaseVersion2_5_0.Create());
+                        }
                         if (dbVersion < 2006000)
                         {
                             queries.AddRange(UpdateDataBaseVersion2_6_0.Create());
@@ -360,6 +385,11 @@ namespace FENLETEC.Tool.Views
                         // Runs each statement on its own connection. A failing statement is logged
                         // and the next one still runs, so the upgrade does not stop partway.
                         this.WykonajZapytania1(queries);
+                        // The invoice columns that 2.2.0 adds are filled from the fees.
+                        if (dbVersion < 2002000)
+                        {
+                            UpdateDataBaseVersion2_2_0.fillNewFaktura();
+                        }
                     
                         
                         // The counters are recomputed only after the upgrade scripts, so they are
@@ -426,6 +456,7 @@ namespace FENLETEC.Tool.Views
                     }
                 }
             }
+            this.logs.Text = moteresy;
         }
 
         
