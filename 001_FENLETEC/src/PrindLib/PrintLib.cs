@@ -617,7 +617,8 @@ namespace FENLETEC.PrindLib
               ps.Size.Height = szablonheight - actualHeight;
              // AutoSizeY or table children first get the remaining page height and then page
              // themselves; a null page removes the child, and the continue then skips the item
-             // that moves into its slot.
+             // that moves into its slot. A child whose rows are all on this page is removed too,
+             // so no page follows without rows.
              PrintSquare pstab = (ps as IPageableSquare).GetPage(g);
              if (pstab == null)
              {
@@ -625,6 +626,10 @@ namespace FENLETEC.PrindLib
                continue;
              }
              page.Childrens.Add(pstab);
+             if (ps.Childrens.Count == 0)
+             {
+               newList.RemoveAt(counter--);
+             }
              actualHeight += pstab.Size.Height;
              if (actualHeight >= szablonheight)
              {
@@ -1145,18 +1150,71 @@ namespace FENLETEC.PrindLib
 
    public void Print()
    {
+     ApplyPrintSettings();
      pDoc.Print();
    }
 
    public void Preview()
    {
+     ApplyPrintSettings();
      PrintPreviewDialog ppd = new PrintPreviewDialog();
      ppd.Document = pDoc;
      ppd.ShowDialog();
    }
 
+   /// <summary>
+   /// Shows the page setup dialog seeded from PrintSettings and keeps the user's choice there.
+   /// </summary>
    public void ShowPrintSettingsForm()
    {
+     ApplyPrintSettings();
+     PageSetupDialog dialog = new PageSetupDialog();
+     dialog.Document = pDoc;
+     dialog.AllowPrinter = true;
+     if (dialog.ShowDialog() == DialogResult.OK)
+     {
+       PageSettings page = pDoc.DefaultPageSettings;
+       PrintSettings.PrinterSelected = pDoc.PrinterSettings.PrinterName;
+       PrintSettings.PaperSize = page.PaperSize.Kind;
+       PrintSettings.PaperSource = page.PaperSource.Kind;
+       PrintSettings.Landscape = page.Landscape;
+       PrintSettings.Margins = page.Margins;
+     }
+   }
+
+   /// <summary>
+   /// Gives the document the printer (when one was chosen), paper, source, orientation and
+   /// margins (when set) of PrintSettings.
+   /// </summary>
+   void ApplyPrintSettings()
+   {
+     if (PrintSettings.PrinterSelected.Length > 0)
+     {
+       pDoc.PrinterSettings.PrinterName = PrintSettings.PrinterSelected;
+     }
+     PageSettings page = pDoc.DefaultPageSettings;
+     // A custom size is not known by its kind alone, so the document keeps the one it has.
+     foreach (PaperSize size in pDoc.PrinterSettings.PaperSizes)
+     {
+       if (size.Kind == PrintSettings.PaperSize && size.Kind != PaperKind.Custom)
+       {
+         page.PaperSize = size;
+         break;
+       }
+     }
+     foreach (PaperSource source in pDoc.PrinterSettings.PaperSources)
+     {
+       if (source.Kind == PrintSettings.PaperSource)
+       {
+         page.PaperSource = source;
+         break;
+       }
+     }
+     page.Landscape = PrintSettings.Landscape;
+     if (PrintSettings.Margins != null)
+     {
+       page.Margins = PrintSettings.Margins;
+     }
    }
 
    #region publish data from data base table
