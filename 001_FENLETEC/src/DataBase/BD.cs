@@ -33,12 +33,17 @@ namespace FENLETEC.DB
 		}
 
 		/// <summary>
-		/// Połączenie wspólne dla operacji programu.
+		/// Połączenie wspólne dla operacji programu; poprzednie zostaje zamknięte.
 		/// </summary>
 		public static BD SBD
 		{
 			get { return sbd; }
-			set { sbd = value; }
+			set
+			{
+				if (sbd != null && sbd != value)
+					sbd.Dispose();
+				sbd = value;
+			}
 		}
 
 		/// <summary>
