@@ -5,9 +5,15 @@ namespace FENLETEC.Tool {
     /// Creates the database named by RepertoriumConfiguration.Baza.
     /// </summary>
     public sealed class CreateMySQLTable : DataBaseQueries {
+        /// <summary>
+        /// RepertoriumConfiguration.Baza quoted as an identifier, since a name cannot be a parameter.
+        /// </summary>
+        internal static string Baza {
+            get { return "`" + RepertoriumConfiguration.Baza.Replace("`", "``") + "`"; }
+        }
+
         public CreateMySQLTable() {
-            // A name cannot be a parameter, so it is quoted as an identifier.
-            queries = new DataBase.Queries("CREATE DATABASE `" + RepertoriumConfiguration.Baza.Replace("`", "``") + "`");
+            queries = new DataBase.Queries("CREATE DATABASE " + Baza);
         }
 
         public static DataBase.Queries Create() { return new CreateMySQLTable().Queries; }
@@ -18,7 +24,7 @@ namespace FENLETEC.Tool {
     /// </summary>
     public sealed class DeleteMySQLTable : DataBaseQueries {
         public DeleteMySQLTable() {
-            queries = new DataBase.Queries("DROP DATABASE `" + RepertoriumConfiguration.Baza.Replace("`", "``") + "`");
+            queries = new DataBase.Queries("DROP DATABASE " + CreateMySQLTable.Baza);
         }
 
         public static DataBase.Queries Delete() { return new DeleteMySQLTable().Queries; }
