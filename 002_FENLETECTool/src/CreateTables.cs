@@ -6,25 +6,25 @@ namespace FENLETEC.Tool {
     /// </summary>
     public sealed class CreateMySQLTable : DataBaseQueries {
         /// <summary>
-        /// RepertoriumConfiguration.Baza quoted as an identifier, since a name cannot be a parameter.
+        /// A database name quoted as an identifier, since a name cannot be a parameter.
         /// </summary>
-        internal static string Baza {
-            get { return "`" + RepertoriumConfiguration.Baza.Replace("`", "``") + "`"; }
+        internal static string Quote(string baza) {
+            return "`" + baza.Replace("`", "``") + "`";
         }
 
         public CreateMySQLTable() {
-            queries = new DataBase.Queries("CREATE DATABASE " + Baza);
+            queries = new DataBase.Queries("CREATE DATABASE " + Quote(RepertoriumConfiguration.Baza));
         }
 
         public static DataBase.Queries Create() { return new CreateMySQLTable().Queries; }
     }
 
     /// <summary>
-    /// Drops the database named by RepertoriumConfiguration.Baza.
+    /// Drops the database that the shared connection BD.SBD points at, the one the last job used.
     /// </summary>
     public sealed class DeleteMySQLTable : DataBaseQueries {
         public DeleteMySQLTable() {
-            queries = new DataBase.Queries("DROP DATABASE " + CreateMySQLTable.Baza);
+            queries = new DataBase.Queries("DROP DATABASE " + CreateMySQLTable.Quote(DB.BD.SBD.BazaDanych));
         }
 
         public static DataBase.Queries Delete() { return new DeleteMySQLTable().Queries; }

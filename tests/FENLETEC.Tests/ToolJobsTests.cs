@@ -139,6 +139,9 @@ namespace FENLETEC.Tests
 			using (ToolWindow window = new ToolWindow("t_usun"))
 			{
 				window.Utworz();
+				// As a start whose repertorium.ini names another database leaves it.
+				RepertoriumConfiguration.Baza = "t_usun_ini";
+				window.Click("toolStripButton4");
 				window.Confirm("toolStripButton2");
 				Assert.Equal("Zakończono usuwanie", window.Log);
 				Assert.Null(Db.Value("mysql", "SHOW DATABASES LIKE 't_usun'"));
