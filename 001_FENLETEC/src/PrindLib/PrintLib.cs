@@ -108,8 +108,9 @@ namespace FENLETEC.PrindLib
    {
      if (Childrens.Count == 0)
      {
-       g.DrawString(Text, Font, new SolidBrush(FontKolor), 
-         new RectangleF(Poz.X, Poz.Y, Size.Width, Size.Height),TextFormat);
+       using (SolidBrush brush = new SolidBrush(FontKolor))
+         g.DrawString(Text, Font, brush, 
+           new RectangleF(Poz.X, Poz.Y, Size.Width, Size.Height),TextFormat);
      }
      else
      {
@@ -121,19 +122,23 @@ namespace FENLETEC.PrindLib
 
      if (Frame.Up > 0)
      {
-       g.DrawLine(new Pen(FrameColor, Frame.Up), Poz.X, Poz.Y, Poz.X + Size.Width, Poz.Y);
+       using (Pen pen = new Pen(FrameColor, Frame.Up))
+         g.DrawLine(pen, Poz.X, Poz.Y, Poz.X + Size.Width, Poz.Y);
      }
      if (Frame.Right > 0)
      {
-       g.DrawLine(new Pen(FrameColor, Frame.Right), Poz.X + Size.Width, Poz.Y, Poz.X + Size.Width, Poz.Y + Size.Height);
+       using (Pen pen = new Pen(FrameColor, Frame.Right))
+         g.DrawLine(pen, Poz.X + Size.Width, Poz.Y, Poz.X + Size.Width, Poz.Y + Size.Height);
      }
      if (Frame.Down > 0)
      {
-       g.DrawLine(new Pen(FrameColor, Frame.Down), Poz.X + Size.Width, Poz.Y + Size.Height, Poz.X, Poz.Y + Size.Height);
+       using (Pen pen = new Pen(FrameColor, Frame.Down))
+         g.DrawLine(pen, Poz.X + Size.Width, Poz.Y + Size.Height, Poz.X, Poz.Y + Size.Height);
      }
      if (Frame.Left > 0)
      {
-       g.DrawLine(new Pen(FrameColor, Frame.Left), Poz.X, Poz.Y + Size.Height, Poz.X, Poz.Y);
+       using (Pen pen = new Pen(FrameColor, Frame.Left))
+         g.DrawLine(pen, Poz.X, Poz.Y + Size.Height, Poz.X, Poz.Y);
      }
    }
 
@@ -364,10 +369,10 @@ namespace FENLETEC.PrindLib
      SizeF needed = new SizeF(k.Size.Width, 0);
      
      SizeF needed2 = new SizeF();
-     StringFormat format = new StringFormat();
      int linesfilled=0;
      int charsfitted=0;
-     needed2 = g.MeasureString(k.Text, k.Font, needed, format, out charsfitted,out linesfilled);
+     using (StringFormat format = new StringFormat())
+       needed2 = g.MeasureString(k.Text, k.Font, needed, format, out charsfitted,out linesfilled);
      return needed2.Height ;
    }
    
@@ -656,10 +661,12 @@ namespace FENLETEC.PrindLib
              }
              else
              {
-               page.Childrens.AddRange(newList.GetRange(0, counter + 1));
-               // Moving items off the front shifts the rest down, so counter is stepped back and
-               // the next loop pass starts again at index 0.
-               newList.RemoveRange(0, counter + 1);
+               actualHeight += ps.Size.Height;
+               page.Childrens.AddRange(newList.GetRange(counter, 1));
+               // Moving the item off the list shifts the rest down, so counter is stepped back
+               // and the next loop pass takes the item that moved into its slot; items before it
+               // that stay in the list (a table with rows left) stay where they are.
+               newList.RemoveRange(counter, 1);
                //jesli wyciagne elementy z listy pocniej to musze teraz cofnad counter licznik do poczatku 
                //Powstaly nowa liste oparta na oryginalnej
                counter--;
@@ -696,9 +703,8 @@ namespace FENLETEC.PrindLib
                g.MeasureString(ps.Text, ps.Font, proposedNewSize, ps.TextFormat, out charsfit, out linesfit);
                if (charsfit < ps.Text.Length)
                {
-                 // Keeps charsfit - 1 characters of the text, or cuts it to empty when nothing
-                 // fits.
-                 ps.Text = ps.Text.Remove(((charsfit - 1) < 0) ? 0 : (charsfit - 1));
+                 // Keeps the charsfit characters that fit; the remainder starts after them.
+                 ps.Text = ps.Text.Remove(charsfit);
                }
                //drugi dostaje co sie nie zmiescilo  zostawiajac miejsce na stopke
                (newList[counter + 1] as PrintSquare).Text = (newList[counter + 1] as PrintSquare).Text.Remove(0, charsfit);
@@ -706,12 +712,11 @@ namespace FENLETEC.PrindLib
                // przygotuj nastepna strone do wstawiania bekiów
                counter++;
 
-               // After counter++ this takes every item up to and including the trimmed one and
-               // leaves out the inserted remainder; the RemoveRange on the next line also drops
-               // that remainder from the list.
-               page.Childrens.AddRange(newList.GetRange(0, counter));
+               // After counter++ this takes the trimmed item and leaves the inserted remainder in
+               // the list for the next page.
+               page.Childrens.AddRange(newList.GetRange(counter - 1, 1));
                //usuwamy skareczki które sa wstawione na stronce 
-               newList.RemoveRange(0, counter + 1);
+               newList.RemoveRange(counter - 1, 1);
 
                //koniec wypelniania strony
                break;
@@ -719,9 +724,9 @@ namespace FENLETEC.PrindLib
              else
              {
                //jak jeszcze sie mieszcza, to wiec wstawiamy na stronek , jak sie nie musza zmiescily usuwamy wiec tez ich ramki itd
-               page.Childrens.AddRange(newList.GetRange(0, counter + 1));
+               page.Childrens.AddRange(newList.GetRange(counter, 1));
                //usuwamy skareczki które sa wstawione na stronce 
-               newList.RemoveRange(0, counter + 1);
+               newList.RemoveRange(counter, 1);
                //jesli wyciagne elementy z listy to musze teraz cofnad counter licznik do poczatku 
                //Powstaly nowa liste oparta na oryginalnej
                counter--;
@@ -749,8 +754,9 @@ namespace FENLETEC.PrindLib
              }
              else
              {
-               page.Childrens.AddRange(newList.GetRange(0, counter + 1));
-               newList.RemoveRange(0, counter + 1);
+               actualHeight += ps.Size.Height;
+               page.Childrens.AddRange(newList.GetRange(counter, 1));
+               newList.RemoveRange(counter, 1);
                counter--;
              }
            }
@@ -798,7 +804,7 @@ namespace FENLETEC.PrindLib
                  g.MeasureString(ps.Childrens[i].Text, ps.Childrens[i].Font, new SizeF(ps.Childrens[i].Size.Width, newheightsize), ps.Childrens[i].TextFormat, out charsfit, out linesfit);
                  if (charsfit < ps.Childrens[i].Text.Length)
                  {
-                   ps.Childrens[i].Text = ps.Childrens[i].Text.Remove(((charsfit - 1) < 0) ? 0 : (charsfit - 1));
+                   ps.Childrens[i].Text = ps.Childrens[i].Text.Remove(charsfit);
                  }
                  //drugiwybor dostaje co sie nie zmiescilo  zostawiajac miejsce na stopke
                  (newList[counter + 1] as PrintSquare).Childrens[i].Text = (newList[counter + 1] as PrintSquare).Childrens[i].Text.Remove(0, charsfit);
@@ -807,9 +813,9 @@ namespace FENLETEC.PrindLib
                counter++;
 
 
-               page.Childrens.AddRange(newList.GetRange(0, counter));
+               page.Childrens.AddRange(newList.GetRange(counter - 1, 1));
                //usuwamy skareczki które sa wstawione na stronce 
-               newList.RemoveRange(0, counter + 1);
+               newList.RemoveRange(counter - 1, 1);
 
                //koniec wypelniania strony
                break;
@@ -817,9 +823,9 @@ namespace FENLETEC.PrindLib
              else
              {
                //jak jeszcze sie mieszcza, to wiec wstawiamy na stronek , jak sie nie musza zmiescily usuwamy wiec tez ich ramki itd
-               page.Childrens.AddRange(newList.GetRange(0, counter + 1));
+               page.Childrens.AddRange(newList.GetRange(counter, 1));
                //usuwamy skareczki które sa wstawione na stronce 
-               newList.RemoveRange(0, counter + 1);
+               newList.RemoveRange(counter, 1);
                //jesli wyciagne elementy z listy to musze teraz cofnad counter licznik do poczatku 
                //Powstaly nowa liste oparta na oryginalnej
                counter--;
@@ -972,7 +978,7 @@ namespace FENLETEC.PrindLib
            g.MeasureString(ps.Childrens[i].Text, ps.Childrens[i].Font, new SizeF(ps.Childrens[i].Size.Width, newheightsize), ps.Childrens[i].TextFormat, out charsfit, out linesfit);
            if (charsfit < ps.Childrens[i].Text.Length)
            {
-             ps.Childrens[i].Text = ps.Childrens[i].Text.Remove(((charsfit - 1) < 0) ? 0 : (charsfit - 1));
+             ps.Childrens[i].Text = ps.Childrens[i].Text.Remove(charsfit);
            }
            //drugiwybor dostaje co sie nie zmiescilo  zostawiajac miejsce na stopke
            (newList[counter + 1] as PrintSquare).Childrens[i].Text = (newList[counter + 1] as PrintSquare).Childrens[i].Text.Remove(0, charsfit);
@@ -1019,6 +1025,7 @@ namespace FENLETEC.PrindLib
  {
    #region fields 
    PrintSquare allDataPS;
+   PrintSquare boundDataPS;
    PrintSquare everyPagePS;
    PrintSquare szablonPs;
    List<PrintSquare> tablesOnPagePS;
@@ -1048,6 +1055,20 @@ namespace FENLETEC.PrindLib
      pDoc = new PrintDocument();
      this.PrintSettings = new PrintSettings();
      pDoc.PrintPage += new PrintPageEventHandler(pDoc_PrintPage);
+     pDoc.BeginPrint += new PrintEventHandler(pDoc_BeginPrint);
+     pDoc.EndPrint += new PrintEventHandler(pDoc_EndPrint);
+   }
+
+   // Paging takes the rows out of the bound data, so a copy taken when a run begins is put back
+   // when it ends, and the next run (the print after a preview) has all of them again.
+   void pDoc_BeginPrint(object sender, PrintEventArgs e)
+   {
+     boundDataPS = (PrintSquare)allDataPS.Clone();
+   }
+
+   void pDoc_EndPrint(object sender, PrintEventArgs e)
+   {
+     allDataPS = boundDataPS;
    }
 
    void pDoc_PrintPage(object sender, PrintPageEventArgs e)
@@ -1160,6 +1181,7 @@ namespace FENLETEC.PrindLib
      PrintPreviewDialog ppd = new PrintPreviewDialog();
      ppd.Document = pDoc;
      ppd.ShowDialog();
+     ppd.Dispose();
    }
 
    /// <summary>
