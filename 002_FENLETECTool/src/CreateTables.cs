@@ -20,7 +20,7 @@ namespace FENLETEC.Tool {
     }
 
     /// <summary>
-    /// Drops the database that the shared connection BD.SBD points at, the one the last job used.
+    /// Drops the database that the shared connection BD.SBD points at, the one Usuń names in the form.
     /// </summary>
     public sealed class DeleteMySQLTable : DataBaseQueries {
         public DeleteMySQLTable() {

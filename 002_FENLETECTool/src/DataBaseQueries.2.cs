@@ -132,14 +132,15 @@ namespace FENLETEC.Tool
                 if (first)
                     continue;
 
+                // Without the grouping the same query sums the charges of all the invoice's deeds.
+                MySQLDataReader sumy = DataBaseEx.Query(sql);
                 sql += " GROUP BY id_czynnosci";
                 MySQLDataReader reader3 = DataBaseEx.Query(sql);
-                if (reader3.Read())
+                if (reader3.Read() && sumy.Read())
                 {
-                    // The fee columns receive the sums from the first grouped row only, so an
-                    // invoice covering several deeds gets the totals of just one of them.
-                    sql = "UPDATE faktura set oplata_sadowa=" + Convertions.ToStringMySql(reader3[3].ToString()) + ", oplata_skarbowa =" + Convertions.ToStringMySql(reader3[4].ToString()) + ", oplata_pcc = " + Convertions.ToStringMySql(reader3[5].ToString()) + 
-                        ", oplata_sd = " + Convertions.ToStringMySql(reader3[6].ToString()) + " WHERE id_faktury LIKE '" + Escape(reader["id_faktury"]) + "'";
+                    // The fee columns receive the totals across all the invoice's deeds.
+                    sql = "UPDATE faktura set oplata_sadowa=" + Convertions.ToStringMySql(sumy[3].ToString()) + ", oplata_skarbowa =" + Convertions.ToStringMySql(sumy[4].ToString()) + ", oplata_pcc = " + Convertions.ToStringMySql(sumy[5].ToString()) + 
+                        ", oplata_sd = " + Convertions.ToStringMySql(sumy[6].ToString()) + " WHERE id_faktury LIKE '" + Escape(reader["id_faktury"]) + "'";
                     DataBaseEx.Query(sql);
 
                     // The first row was already consumed by the Read call above, so a do-while
@@ -154,10 +155,10 @@ namespace FENLETEC.Tool
                         if(Convertions.DoubleMToR(reader3["wynagrodzenie_notariusza"].ToString()) != 0)
                              vat = Convertions.DoubleMToR(reader3["podatek_vat"].ToString()) / Convertions.DoubleMToR(reader3["wynagrodzenie_notariusza"].ToString()) * 100;
 
-                        sql = "UPDATE powiazanie_czynnosc_faktura set wynagrodzenie_netto ="
-                            + reader3["wynagrodzenie_notariusza"] + ", procent_podatku ='" + vat + "' WHERE id_czynnosci LIKE '"
-                            + Escape(reader3["id_czynnosci"]) + "'";
-                        DataBaseEx.Query(sql);
+                        Queries update = new Queries();
+                        update.Add("UPDATE powiazanie_czynnosc_faktura set wynagrodzenie_netto=@p0, procent_podatku=@p1 WHERE id_czynnosci LIKE @p2",
+                            reader3["wynagrodzenie_notariusza"], vat, reader3["id_czynnosci"]);
+                        DataBaseEx.Query(update);
                     }while(reader3.Read());
 
                 }

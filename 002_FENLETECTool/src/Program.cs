@@ -87,11 +87,11 @@ namespace FENLETEC.Tool {
             queries.Add("ALTER IGNORE TABLE karta_transakcji ADD COLUMN wydruk CHAR(1) NOT NULL DEFAULT 'N'");
             // This and the next two updates move a standalone 'D' token out of transmisja into
             // wydruk='Y'. They cover, in this order, the value 'D' on its own, ' D' at the end and
-            // 'D ' at the start. Only the first matching occurrence pattern is handled per row;
-            // for example, 'X D' becomes 'X'.
+            // 'D ' at the start; only those two characters are cut, so for example 'X D' becomes
+            // 'X', and 'D X D' loses the token at both ends and becomes 'X'.
             queries.Add("UPDATE IGNORE karta_transakcji SET wydruk='Y', transmisja='' WHERE transmisja LIKE 'D'");
-            queries.Add("UPDATE IGNORE karta_transakcji SET wydruk='Y', transmisja=REPLACE(transmisja,' D','') WHERE transmisja LIKE '% D'");
-            queries.Add("UPDATE IGNORE karta_transakcji SET wydruk='Y', transmisja=REPLACE(transmisja,'D ','') WHERE transmisja LIKE 'D %'");
+            queries.Add("UPDATE IGNORE karta_transakcji SET wydruk='Y', transmisja=LEFT(transmisja,CHAR_LENGTH(transmisja)-2) WHERE transmisja LIKE '% D'");
+            queries.Add("UPDATE IGNORE karta_transakcji SET wydruk='Y', transmisja=SUBSTRING(transmisja,3) WHERE transmisja LIKE 'D %'");
 
             queries.Add("ALTER IGNORE TABLE uslugodawca ADD COLUMN wojewodztwo_zamieszkania VARCHAR(100) NOT NULL DEFAULT ''");
             queries.Add("ALTER IGNORE TABLE uslugodawca ADD COLUMN powiat_zamieszkania VARCHAR(100) NOT NULL DEFAULT ''");
@@ -126,7 +126,7 @@ namespace FENLETEC.Tool {
 
     public sealed class CreatePowiazanieCzynnoscRodzajTable : DataBaseQueries {
         public CreatePowiazanieCzynnoscRodzajTable() {
-            queries = new DataBase.Queries("CREATE TABLE Powiazanie_czynnosc_rodzaj (id_powiazania BIGINT NOT NULL AUTO_INCREMENT, id_czynnosci BIGINT NOT NULL, id_rodzaju BIGINT NOT NULL, czy_nadrzedny TINYINT(1) NOT NULL, UNIQUE(id_powiazania))");
+            queries = new DataBase.Queries("CREATE TABLE powiazanie_czynnosc_rodzaj (id_powiazania BIGINT NOT NULL AUTO_INCREMENT, id_czynnosci BIGINT NOT NULL, id_rodzaju BIGINT NOT NULL, czy_nadrzedny TINYINT(1) NOT NULL, UNIQUE(id_powiazania))");
         }
 
         public static DataBase.Queries Create() { return new CreatePowiazanieCzynnoscRodzajTable().Queries; }

@@ -1,8 +1,13 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using FENLETEC.Classes.Configuration;
+using FENLETEC.DB;
+using FENLETEC.Tool;
 using FENLETEC.Tool.Views;
+using MySqlConnector;
 using Xunit;
 
 namespace FENLETEC.Tests
@@ -102,18 +107,52 @@ namespace FENLETEC.Tests
 		}
 
 		[Fact]
+		public void UpgradeScriptsFillTheInvoiceFromAllItsDeedsAndTakeOnlyTheDTokenOutOfTransmisja()
+		{
+			using (ToolWindow window = new ToolWindow("t_stara"))
+				window.Utworz();
+			Db.Exec("t_stara",
+				"INSERT INTO czynnosc (id_czynnosci, numer_repertorium, rodzina_oplat, data, znacznik_czasu) VALUES (30, '30/2026', 1, '2026-01-05', NOW()), (31, '31/2026', 2, '2026-01-06', NOW())",
+				"INSERT INTO oplata (id_oplaty, id_czynnosci, id_stawki, procent_podatku, oplata_sadowa, oplata_skarbowa, podatek_od_czynnosci_cywilnoprawnych, podatek_od_spadkow_i_darowizn, wynagrodzenie_notariusza, podatek_vat) VALUES (1, 30, 1, 0, 10, 1, 100, 0, 100, 22.5), (2, 31, 1, 0, 20, 2, 200, 5, NULL, NULL)",
+				"INSERT INTO faktura (id_faktury, id_uslugodawcy, id_klienta) VALUES (5, 1, 1)",
+				"INSERT INTO powiazanie_czynnosc_faktura (id_czynnosci, id_faktury, id_stawki) VALUES (30, 5, 1), (31, 5, 1)",
+				"INSERT INTO karta_transakcji (id_czynnosci, id_osoby, numer_karty, transmisja) VALUES (30, 1, 1, 'E Dom D'), (30, 1, 2, 'D LED E')");
+
+			// As Aktualizuj runs them on a database older than 2.2.0: each statement on its own,
+			// the ones that fail on this newer schema passed over, then the invoices filled.
+			BD.SBD = new BD(Db.Server, "t_stara", Db.User, Db.Password);
+			foreach (string statement in UpdateDataBaseVersion2_5_0.Create())
+				try { BD.SBD.ExNonQuery(statement); } catch (MySqlException) { }
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+			try
+			{
+				UpdateDataBaseVersion2_2_0.fillNewFaktura();
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+
+			Assert.Equal("30 3 300 5", Db.Value("t_stara", "SELECT CONCAT_WS(' ', oplata_sadowa, oplata_skarbowa, oplata_pcc, oplata_sd) FROM faktura"));
+			Assert.Equal("30:100:22.5,31:-:22", Db.Value("t_stara", "SELECT GROUP_CONCAT(id_czynnosci, ':', IFNULL(wynagrodzenie_netto, '-'), ':', procent_podatku ORDER BY id_czynnosci) FROM powiazanie_czynnosc_faktura"));
+			Assert.Equal("E Dom:Y,LED E:Y", Db.Value("t_stara", "SELECT GROUP_CONCAT(transmisja, ':', wydruk ORDER BY numer_karty) FROM karta_transakcji"));
+		}
+
+		[Fact]
 		public void NaprawSetsTheCountersFromTheDataAndRefusesAnotherVersion()
 		{
 			using (ToolWindow window = new ToolWindow("t_napraw"))
 			{
 				window.Utworz();
-				Db.Exec("t_napraw", "INSERT INTO czynnosc (id_czynnosci, numer_repertorium, rodzina_oplat, data, znacznik_czasu, status) VALUES (7, '12/2026', 4, '2026-01-05', NOW(), 'ARCHIWUM')");
+				Db.Exec("t_napraw", "INSERT INTO czynnosc (id_czynnosci, numer_repertorium, rodzina_oplat, data, znacznik_czasu, status, numer_aktu) VALUES (7, '12/2026', 4, '2026-01-05', NOW(), 'ARCHIWUM', 5)");
 
 				window.Click("toolStripButton5");
 				Assert.EndsWith("Zakończono naprawę danych", window.Log);
 				Assert.Equal("8", Db.Value("t_napraw", "SELECT id_czynnosci FROM ostatnie_id"));
 				Assert.Equal("13", Db.Value("t_napraw", "SELECT numer_repertorium FROM ostatnie_id"));
 				Assert.Equal("5", Db.Value("t_napraw", "SELECT rodzina_oplat FROM ostatnie_id"));
+				Assert.Equal("6", Db.Value("t_napraw", "SELECT numer_aktu FROM ostatnie_id"));
 
 				Db.Exec("t_napraw", "INSERT INTO informacja (wersja) VALUES ('2.7.7')");
 				window.Click("toolStripButton5");
@@ -145,6 +184,13 @@ namespace FENLETEC.Tests
 				window.Confirm("toolStripButton2");
 				Assert.Equal("Zakończono usuwanie", window.Log);
 				Assert.Null(Db.Value("mysql", "SHOW DATABASES LIKE 't_usun'"));
+
+				// The database typed into the form is the one dropped.
+				Db.Exec("mysql", "CREATE DATABASE IF NOT EXISTS t_usun_inna");
+				window.Set("bazaDanychTextBox", "t_usun_inna");
+				window.Confirm("toolStripButton2");
+				Assert.Equal("Zakończono usuwanie", window.Log);
+				Assert.Null(Db.Value("mysql", "SHOW DATABASES LIKE 't_usun_inna'"));
 			}
 		}
 

@@ -129,7 +129,7 @@ namespace FENLETEC.Tool.Views
             DataSet ds = DataBaseEx.QueryDs("SHOW TABLES");
 
             // If the server reports no tables, the method returns without repairing or logging
-            // anything.
+            // anything, with the cursor set back.
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 tablesArray = new string[ds.Tables[0].Rows.Count];
@@ -138,7 +138,11 @@ namespace FENLETEC.Tool.Views
                     tablesArray[i] = ds.Tables[0].Rows[i][0].ToString();
                 }
             }
-            else return;
+            else
+            {
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                return;
+            }
 
 
             try
@@ -257,8 +261,9 @@ namespace FENLETEC.Tool.Views
             try
             {
                 this.Validate();
-                // No new connection is built here. The statements use whatever BD.SBD the last
-                // operation set, switched to the "mysql" database.
+                // Like every other operation, the connection is built from the form, so the
+                // database shown is dropped; the statements run switched to the "mysql" database.
+                BD.SBD = new BD(this.ipTextBox.Text, this.bazaDanychTextBox.Text, this.rootTextBox.Text, this.hasloTextBox.Text); // database connection
                 this.WykonajZapytaniaMySQL(DeleteMySQLTable.Delete());
                 this.logs.Text = "Zakończono usuwanie";
             }
@@ -399,12 +404,13 @@ namespace FENLETEC.Tool.Views
                     else
                     {
                         this.logs.Text += "Baza danych jest w wersji nowszej niż narzędzie !!!\n";
+                        return;
                     }
                     
                 }
 
                // This record is written whenever no exception occurs. That includes a database
-               // that already matches the tool and one that is newer than the tool.
+               // that already matches the tool, but not one that is newer than the tool.
                this.WykonajZapytania(new Informacja(DateTime.Now, AKTVersion.ActualVersion,"Aktualizacja bazy danych do wersji " + AKTVersion.ActualVersion, this.osoba.Text, this.opis.Text).Save());
                this.logs.Text  += "Zakończono aktualizację do wersji " + AKTVersion.ActualVersion + "\n";
             }
@@ -552,7 +558,7 @@ namespace FENLETEC.Tool.Views
                 
 
                 //Max numer_aktu
-                mdr = this.WykonajZapytania(new Queries("SELECT @a:= IFNULL(MAX(RIGHT(numer_repertorium,4)),YEAR(CURDATE())) AS DataRepertorium FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM')", "SELECT IFNULL(MAX(numer_aktu),1) AS NumerAktu FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM') AND numer_repertorium NOT LIKE '%-%' AND RIGHT(numer_repertorium,4)=@a"))[1];
+                mdr = this.WykonajZapytania(new Queries("SELECT @a:= IFNULL(MAX(RIGHT(numer_repertorium,4)),YEAR(CURDATE())) AS DataRepertorium FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM')", "SELECT IFNULL(MAX(numer_aktu)+1,1) AS NumerAktu FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM') AND numer_repertorium NOT LIKE '%-%' AND RIGHT(numer_repertorium,4)=@a"))[1];
                 if (mdr.Read())
                 {
                     wstaw8 = mdr["NumerAktu"].ToString();
