@@ -13,8 +13,7 @@ using Xunit;
 namespace FENLETEC.Tests
 {
 	/// <summary>
-	/// The tool's window and its toolbar jobs, clicked as a user does (toolStripButton1 Aktualizuj,
-	/// 2 Usuń, 3 Utwórz, 4 Indexowanie, 5 Napraw).
+	/// The tool's window and its toolbar jobs, clicked as a user does.
 	/// </summary>
 	public class ToolJobsTests
 	{
@@ -27,7 +26,7 @@ namespace FENLETEC.Tests
 				HistoryView history = window.Find<HistoryView>("history");
 				Assert.True(operations.Visible);
 				Assert.False(history.Visible);
-				Assert.Equal("Aktualizuj do  2.7.8", window.Find<ToolStrip>("toolStrip").Items["toolStripButton1"].Text);
+				Assert.Equal("Aktualizuj do  2.7.8", window.Find<ToolStrip>("toolStrip").Items["updateDataBaseTSButton"].Text);
 
 				window.Menu("ViewHistoryMenuItem");
 				Assert.True(history.Visible);
@@ -91,7 +90,7 @@ namespace FENLETEC.Tests
 					"INSERT INTO czynnosc (id_czynnosci, numer_repertorium, rodzina_oplat, data, znacznik_czasu) VALUES (7, '1/2026', 2, '2026-01-05', NOW())",
 					"INSERT INTO informacja (wersja) VALUES ('2.5.0')");
 
-				window.Confirm("toolStripButton1");
+				window.Confirm("updateDataBaseTSButton");
 
 				Assert.EndsWith("Zakończono aktualizację do wersji 2.7.8\n", window.Log);
 				Assert.Equal(utworzone, Db.Value("t_aktualizuj", kolumny));
@@ -101,7 +100,7 @@ namespace FENLETEC.Tests
 				Assert.Equal("2.7.8", Db.Value("t_aktualizuj", "SELECT wersja FROM informacja ORDER BY id_informacji DESC LIMIT 1"));
 
 				window.Set("logs", "");
-				window.Confirm("toolStripButton1");
+				window.Confirm("updateDataBaseTSButton");
 				Assert.Equal("Zakończono aktualizację do wersji 2.7.8\n", window.Log);
 			}
 		}
@@ -147,7 +146,7 @@ namespace FENLETEC.Tests
 				window.Utworz();
 				Db.Exec("t_napraw", "INSERT INTO czynnosc (id_czynnosci, numer_repertorium, rodzina_oplat, data, znacznik_czasu, status, numer_aktu) VALUES (7, '12/2026', 4, '2026-01-05', NOW(), 'ARCHIWUM', 5)");
 
-				window.Click("toolStripButton5");
+				window.Click("correctionTSButton");
 				Assert.EndsWith("Zakończono naprawę danych", window.Log);
 				Assert.Equal("8", Db.Value("t_napraw", "SELECT id_czynnosci FROM ostatnie_id"));
 				Assert.Equal("13", Db.Value("t_napraw", "SELECT numer_repertorium FROM ostatnie_id"));
@@ -155,7 +154,7 @@ namespace FENLETEC.Tests
 				Assert.Equal("6", Db.Value("t_napraw", "SELECT numer_aktu FROM ostatnie_id"));
 
 				Db.Exec("t_napraw", "INSERT INTO informacja (wersja) VALUES ('2.7.7')");
-				window.Click("toolStripButton5");
+				window.Click("correctionTSButton");
 				Assert.Contains("Baza danych jest innej wersji niż narzędzie.", window.Log);
 			}
 		}
@@ -166,7 +165,7 @@ namespace FENLETEC.Tests
 			using (ToolWindow window = new ToolWindow("t_indeksy"))
 			{
 				window.Utworz();
-				window.Click("toolStripButton4");
+				window.Click("indexTSButton");
 				Assert.EndsWith("Zakończono naprawę danych", window.Log);
 				Assert.Equal("Baza danych odtworzona z backupu.", Db.Value("t_indeksy", "SELECT operacja FROM informacja ORDER BY id_informacji DESC LIMIT 1"));
 			}
@@ -180,15 +179,15 @@ namespace FENLETEC.Tests
 				window.Utworz();
 				// As a start whose repertorium.ini names another database leaves it.
 				RepertoriumConfiguration.Baza = "t_usun_ini";
-				window.Click("toolStripButton4");
-				window.Confirm("toolStripButton2");
+				window.Click("indexTSButton");
+				window.Confirm("destructionTSButton");
 				Assert.Equal("Zakończono usuwanie", window.Log);
 				Assert.Null(Db.Value("mysql", "SHOW DATABASES LIKE 't_usun'"));
 
 				// The database typed into the form is the one dropped.
 				Db.Exec("mysql", "CREATE DATABASE IF NOT EXISTS t_usun_inna");
 				window.Set("bazaDanychTextBox", "t_usun_inna");
-				window.Confirm("toolStripButton2");
+				window.Confirm("destructionTSButton");
 				Assert.Equal("Zakończono usuwanie", window.Log);
 				Assert.Null(Db.Value("mysql", "SHOW DATABASES LIKE 't_usun_inna'"));
 			}
@@ -201,7 +200,7 @@ namespace FENLETEC.Tests
 			using (ToolWindow window = new ToolWindow("t_bez_osoby"))
 			{
 				window.Set("osoba", " ");
-				window.Confirm("toolStripButton3");
+				window.Confirm("creationTSButton");
 				Assert.Contains("Dane osoby wykonującej operację muszą być uzupełnione", window.Log);
 				Assert.Null(Db.Value("mysql", "SHOW DATABASES LIKE 't_bez_osoby'"));
 			}
@@ -233,7 +232,7 @@ namespace FENLETEC.Tests
 				window.Utworz();
 				window.Set("osoba", "Anna Nowak");
 				window.Set("opis", "Po awarii");
-				window.Click("toolStripButton4");
+				window.Click("indexTSButton");
 
 				window.Menu("ViewHistoryMenuItem");
 				ListView list = window.Find<ListView>("informations");

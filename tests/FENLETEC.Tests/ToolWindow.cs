@@ -102,7 +102,7 @@ namespace FENLETEC.Tests
 		public void Utworz()
 		{
 			Db.Drop(Find<TextBox>("bazaDanychTextBox").Text);
-			Confirm("toolStripButton3");
+			Confirm("creationTSButton");
 			Assert.Equal("Zakończono tworzenie", Log);
 		}
 

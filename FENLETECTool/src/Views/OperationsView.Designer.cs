@@ -23,11 +23,11 @@ namespace FENLETEC.Tool.Views
         private System.Windows.Forms.Label IPLabel;
         private System.Windows.Forms.RichTextBox logs;
         private System.Windows.Forms.ToolStrip toolStrip;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private System.Windows.Forms.ToolStripButton toolStripButton2;
-        private System.Windows.Forms.ToolStripButton toolStripButton3;
-        private System.Windows.Forms.ToolStripButton toolStripButton4;
-        private System.Windows.Forms.ToolStripButton toolStripButton5;
+        private System.Windows.Forms.ToolStripButton updateDataBaseTSButton;
+        private System.Windows.Forms.ToolStripButton destructionTSButton;
+        private System.Windows.Forms.ToolStripButton creationTSButton;
+        private System.Windows.Forms.ToolStripButton indexTSButton;
+        private System.Windows.Forms.ToolStripButton correctionTSButton;
         private System.Windows.Forms.ToolStripButton zmienStatTSButton;
         private System.Windows.Forms.ToolStripButton sprawdzStatTSButton;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -70,11 +70,11 @@ namespace FENLETEC.Tool.Views
             this.hasloLabel = new System.Windows.Forms.Label();
             this.hasloTextBox = new System.Windows.Forms.TextBox();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
+            this.updateDataBaseTSButton = new System.Windows.Forms.ToolStripButton();
+            this.destructionTSButton = new System.Windows.Forms.ToolStripButton();
+            this.creationTSButton = new System.Windows.Forms.ToolStripButton();
+            this.indexTSButton = new System.Windows.Forms.ToolStripButton();
+            this.correctionTSButton = new System.Windows.Forms.ToolStripButton();
             this.zmienStatTSButton = new System.Windows.Forms.ToolStripButton();
             this.sprawdzStatTSButton = new System.Windows.Forms.ToolStripButton();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -245,11 +245,11 @@ namespace FENLETEC.Tool.Views
             // 
             this.toolStrip.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(242)))), ((int)(((byte)(203)))));
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButton1,
-            this.toolStripButton2,
-            this.toolStripButton3,
-            this.toolStripButton4,
-            this.toolStripButton5,
+            this.updateDataBaseTSButton,
+            this.destructionTSButton,
+            this.creationTSButton,
+            this.indexTSButton,
+            this.correctionTSButton,
             this.zmienStatTSButton,
             this.sprawdzStatTSButton});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
@@ -258,56 +258,56 @@ namespace FENLETEC.Tool.Views
             this.toolStrip.TabIndex = 21;
             this.toolStrip.Text = "toolStrip1";
             // 
-            // toolStripButton1
+            // updateDataBaseTSButton
             // 
-            this.toolStripButton1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.toolStripButton1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.LightGreen;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(107, 22);
-            this.toolStripButton1.Text = "Aktualizuj do  ";
-            this.toolStripButton1.ToolTipText = "Aktualizuj do  ";
-            this.toolStripButton1.Click += UpdateDataBase260Button_Click;
+            this.updateDataBaseTSButton.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.updateDataBaseTSButton.Image = ((System.Drawing.Image)(resources.GetObject("updateDataBaseTSButton.Image")));
+            this.updateDataBaseTSButton.ImageTransparentColor = System.Drawing.Color.LightGreen;
+            this.updateDataBaseTSButton.Name = "updateDataBaseTSButton";
+            this.updateDataBaseTSButton.Size = new System.Drawing.Size(107, 22);
+            this.updateDataBaseTSButton.Text = "Aktualizuj do  ";
+            this.updateDataBaseTSButton.ToolTipText = "Aktualizuj do  ";
+            this.updateDataBaseTSButton.Click += UpdateDataBaseButton_Click;
             // 
-            // toolStripButton2
+            // destructionTSButton
             // 
-            this.toolStripButton2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.toolStripButton2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton2.Image")));
-            this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.LightGreen;
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new System.Drawing.Size(55, 22);
-            this.toolStripButton2.Text = "Usuń";
-            this.toolStripButton2.Click += DestructionButton_Click;
+            this.destructionTSButton.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.destructionTSButton.Image = ((System.Drawing.Image)(resources.GetObject("destructionTSButton.Image")));
+            this.destructionTSButton.ImageTransparentColor = System.Drawing.Color.LightGreen;
+            this.destructionTSButton.Name = "destructionTSButton";
+            this.destructionTSButton.Size = new System.Drawing.Size(55, 22);
+            this.destructionTSButton.Text = "Usuń";
+            this.destructionTSButton.Click += DestructionButton_Click;
             // 
-            // toolStripButton3
+            // creationTSButton
             // 
-            this.toolStripButton3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.toolStripButton3.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton3.Image")));
-            this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.LightGreen;
-            this.toolStripButton3.Name = "toolStripButton3";
-            this.toolStripButton3.Size = new System.Drawing.Size(67, 22);
-            this.toolStripButton3.Text = "Utwórz";
-            this.toolStripButton3.Click += CreationButton_Click;
+            this.creationTSButton.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.creationTSButton.Image = ((System.Drawing.Image)(resources.GetObject("creationTSButton.Image")));
+            this.creationTSButton.ImageTransparentColor = System.Drawing.Color.LightGreen;
+            this.creationTSButton.Name = "creationTSButton";
+            this.creationTSButton.Size = new System.Drawing.Size(67, 22);
+            this.creationTSButton.Text = "Utwórz";
+            this.creationTSButton.Click += CreationButton_Click;
             // 
-            // toolStripButton4
+            // indexTSButton
             // 
-            this.toolStripButton4.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.toolStripButton4.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton4.Image")));
-            this.toolStripButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton4.Name = "toolStripButton4";
-            this.toolStripButton4.Size = new System.Drawing.Size(100, 22);
-            this.toolStripButton4.Text = "Indexowanie";
-            this.toolStripButton4.Click += IndexButton_Click;
+            this.indexTSButton.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.indexTSButton.Image = ((System.Drawing.Image)(resources.GetObject("indexTSButton.Image")));
+            this.indexTSButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.indexTSButton.Name = "indexTSButton";
+            this.indexTSButton.Size = new System.Drawing.Size(100, 22);
+            this.indexTSButton.Text = "Indexowanie";
+            this.indexTSButton.Click += IndexButton_Click;
             // 
-            // toolStripButton5
+            // correctionTSButton
             // 
-            this.toolStripButton5.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton5.Image")));
-            this.toolStripButton5.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton5.Name = "toolStripButton5";
-            this.toolStripButton5.Size = new System.Drawing.Size(64, 22);
-            this.toolStripButton5.Text = "Napraw";
-            this.toolStripButton5.ToolTipText = "Naprawa bazy danych";
-            this.toolStripButton5.Click += CorrectionButton_Click;
+            this.correctionTSButton.Image = ((System.Drawing.Image)(resources.GetObject("correctionTSButton.Image")));
+            this.correctionTSButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.correctionTSButton.Name = "correctionTSButton";
+            this.correctionTSButton.Size = new System.Drawing.Size(64, 22);
+            this.correctionTSButton.Text = "Napraw";
+            this.correctionTSButton.ToolTipText = "Naprawa bazy danych";
+            this.correctionTSButton.Click += CorrectionButton_Click;
             // 
             // zmienStatTSButton
             // 

@@ -54,8 +54,8 @@ namespace FENLETEC.Tool.Views
             // The version is appended to the designer texts that end with a space, so it must run
             // only once.
             this.AktualnaWersjaBazyDanychLabel.Text += AKTVersion.ActualVersion;
-            this.toolStripButton1.Text += AKTVersion.ActualVersion;
-            this.toolStripButton1.ToolTipText += AKTVersion.ActualVersion;
+            this.updateDataBaseTSButton.Text += AKTVersion.ActualVersion;
+            this.updateDataBaseTSButton.ToolTipText += AKTVersion.ActualVersion;
         }
 
         #endregion
@@ -278,7 +278,7 @@ namespace FENLETEC.Tool.Views
             RepertoriumConfiguration.IP = this.ipTextBox.Text;
         }
 
-        private void UpdateDataBase260Button_Click(object sender, System.EventArgs e)
+        private void UpdateDataBaseButton_Click(object sender, System.EventArgs e)
         {
             if (MessageBox.Show("Czy napewno chcesz wykonać update bazy danych?", "UWAGA OPERACJA NIEODWRACALNA!!!", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
