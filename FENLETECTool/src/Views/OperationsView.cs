@@ -293,17 +293,15 @@ namespace FENLETEC.Tool.Views
 
                 BD.SBD = new BD(this.ipTextBox.Text, this.bazaDanychTextBox.Text, this.rootTextBox.Text, this.hasloTextBox.Text);
 
-                string ccc = Informacja.CurrentDBVersion();
-
-                string[] qsd = ccc.Split('.');
+                string[] dbVersionParts = Informacja.CurrentDBVersion().Split('.');
                 int dbVersion = 0;
 
                 // Folds "major.minor.patch" into one integer with three decimal digits per part,
                 // so versions compare numerically: "2.7.13" gives 2*1000000 + 7*1000 + 13 =
                 // 2007013. Every part must parse as an integer, and a string with fewer than three
                 // parts fails here.
-                if (qsd.Length > 0)
-                    dbVersion = Convert.ToInt32(qsd[0])*1000000 + Convert.ToInt32(qsd[1])*1000 +Convert.ToInt32(qsd[2]);
+                if (dbVersionParts.Length > 0)
+                    dbVersion = Convert.ToInt32(dbVersionParts[0])*1000000 + Convert.ToInt32(dbVersionParts[1])*1000 +Convert.ToInt32(dbVersionParts[2]);
 
 
                 if (AKTVersion.ActualVersionAsInt != dbVersion)
@@ -387,9 +385,9 @@ namespace FENLETEC.Tool.Views
                         {
                             queries.AddRange(UpdateDataBaseVersion2_8_0.Create());
                         }
-                        // Runs each statement on its own connection. A failing statement is logged
-                        // and the next one still runs, so the upgrade does not stop partway.
-                        this.WykonajZapytania1(queries);
+                        // Runs the statements on a connection of their own. A failing statement is
+                        // logged and the next one still runs, so the upgrade does not stop partway.
+                        this.WykonajZapytaniaMimoBledow(queries);
                         // The invoice columns that 2.2.0 adds are filled from the fees.
                         if (dbVersion < 2002000)
                         {
@@ -427,8 +425,7 @@ namespace FENLETEC.Tool.Views
         
         private void zmienStatTSButton_Click(object sender, EventArgs e) {
             BD.SBD = new BD(this.ipTextBox.Text, this.bazaDanychTextBox.Text, this.rootTextBox.Text, this.hasloTextBox.Text); // database connection
-            ZmienStatystykeForm ob = new ZmienStatystykeForm();
-            ob.ShowDialog();
+            new ZmienStatystykeForm().ShowDialog();
         }
 
         private void sprawdzStatTSButton_Click(object sender, EventArgs e) {
@@ -437,8 +434,8 @@ namespace FENLETEC.Tool.Views
             // parent link comes first among its rows. Only repertory numbers ending in 2010 with
             // numer_aktu > 0 are read.
             DataTable dt = BD.SBD.ExQueryDT("SELECT c.id_czynnosci, numer_repertorium, numer_aktu, data, tytul, id_powiazania, czy_nadrzedny, numer, r.nazwa FROM czynnosc c LEFT JOIN powiazanie_czynnosc_rodzaj pr USING(id_czynnosci) LEFT JOIN rodzaj r USING(id_rodzaju) WHERE numer_repertorium LIKE('%2010') AND numer_aktu>0 ORDER BY c.id_czynnosci, czy_nadrzedny DESC");
-            string moteresy;
-            moteresy = "Czynnosci bez statystyki: \r\n";
+            string czynnosciBezStatystyki;
+            czynnosciBezStatystyki = "Czynnosci bez statystyki: \r\n";
             // The loop stops one row short because each row is compared with the following one.
             // The last row is therefore never adjusted or listed.
             for (int i = 0; i < dt.Rows.Count-1; i++) {
@@ -449,7 +446,7 @@ namespace FENLETEC.Tool.Views
                 // An empty id_powiazania comes from the LEFT JOIN and means the activity has no
                 // type link. Such activities are only collected into the text.
                 if (id_pow.Length == 0) {
-                    moteresy += (string) dr["numer_repertorium"]+", ";
+                    czynnosciBezStatystyki += (string) dr["numer_repertorium"]+", ";
                 } else {
                     string nadrzedny = (string) dr["czy_nadrzedny"];
                     string numer = (string) dr["numer"];
@@ -462,7 +459,7 @@ namespace FENLETEC.Tool.Views
                     }
                 }
             }
-            this.logs.Text = moteresy;
+            this.logs.Text = czynnosciBezStatystyki;
         }
 
         
@@ -471,17 +468,17 @@ namespace FENLETEC.Tool.Views
         private Queries UstawDaneOstatnichId()
         {
             MySQLDriverCS.MySQLDataReader mdr;
-            string wstaw1 = "";
-            string wstaw2 = "";
-            string wstaw3 = "";
-            string wstaw4 = "";
-            string wstaw5 = "";
-            string wstaw6 = "";
-            string wstaw7 = "";
-            string wstaw8 = "";
-            string wstaw9 = "";
-            string wstaw10 = "";
-            string wstaw11 = "";
+            string idCzynnosci = "";
+            string idOplaty = "";
+            string idKlienta = "";
+            string idKlientaArchiwum = "";
+            string idKlientaKasy = "";
+            string idZalacznika = "";
+            string numerRepertorium = "";
+            string numerAktu = "";
+            string numerFaktury = "";
+            string idKarty = "";
+            string rodzinaOplat = "";
             bool naprawa = false;
 
             try
@@ -490,7 +487,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_czynnosci)+1,1) AS IdCzynnosci FROM czynnosc");
                 if (mdr.Read())
                 {
-                    wstaw1 = mdr["IdCzynnosci"].ToString();
+                    idCzynnosci = mdr["IdCzynnosci"].ToString();
 
                 }
                 else
@@ -500,7 +497,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_oplaty)+1,1) AS IdOplaty FROM oplata");
                 if (mdr.Read())
                 {
-                    wstaw2 = mdr["IdOplaty"].ToString();
+                    idOplaty = mdr["IdOplaty"].ToString();
                     
                 }
                 else
@@ -510,7 +507,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_klienta)+1,1) AS IdKlienta FROM klient");
                 if (mdr.Read())
                 {
-                    wstaw3 = mdr["IdKlienta"].ToString();
+                    idKlienta = mdr["IdKlienta"].ToString();
                     
                 }
                 else
@@ -520,7 +517,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_klienta)+1,1) AS IdKlientaArchiwum FROM klient_archiwum");
                 if (mdr.Read())
                 {
-                    wstaw4 = mdr["IdKlientaArchiwum"].ToString();
+                    idKlientaArchiwum = mdr["IdKlientaArchiwum"].ToString();
                     
                 }
                 else
@@ -530,7 +527,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_klienta)+1,1) AS IdKlientaKasy FROM klient_kasa");
                 if (mdr.Read())
                 {
-                    wstaw5 = mdr["IdKlientaKasy"].ToString();
+                    idKlientaKasy = mdr["IdKlientaKasy"].ToString();
                     
                 }
                 else
@@ -540,7 +537,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_zalacznika)+1,1) AS IdZalacznika FROM zalacznik");
                 if (mdr.Read())
                 {
-                    wstaw6 = mdr["IdZalacznika"].ToString();
+                    idZalacznika = mdr["IdZalacznika"].ToString();
                     
                 }
                 else
@@ -550,7 +547,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania(new Queries("SELECT @a:= IFNULL(MAX(RIGHT(numer_repertorium,4)),YEAR(CURDATE())) AS DataRepertorium FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM')", "SELECT IFNULL(MAX(LPAD(REPLACE(numer_repertorium,RIGHT(numer_repertorium,5),''),15,'0'))+1,1) AS NumerRepertorium FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM') AND numer_repertorium NOT LIKE '%-%' AND RIGHT(numer_repertorium,4)=@a"))[1];
                 if (mdr.Read())
                 {
-                    wstaw7 = mdr["NumerRepertorium"].ToString();
+                    numerRepertorium = mdr["NumerRepertorium"].ToString();
                     
                 }
                 else
@@ -561,7 +558,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania(new Queries("SELECT @a:= IFNULL(MAX(RIGHT(numer_repertorium,4)),YEAR(CURDATE())) AS DataRepertorium FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM')", "SELECT IFNULL(MAX(numer_aktu)+1,1) AS NumerAktu FROM czynnosc WHERE (status='DZISIEJSZY' OR status='ARCHIWUM') AND numer_repertorium NOT LIKE '%-%' AND RIGHT(numer_repertorium,4)=@a"))[1];
                 if (mdr.Read())
                 {
-                    wstaw8 = mdr["NumerAktu"].ToString();
+                    numerAktu = mdr["NumerAktu"].ToString();
                     
                 }
                 else
@@ -572,7 +569,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania(new Queries("SET @a=1", "SELECT @a:= IFNULL(MAX(RIGHT(numer_faktury,4)),YEAR(CURDATE()))  FROM faktura WHERE LEFT(numer_faktury,1)!='K'", "SELECT IFNULL(MAX(LPAD(REPLACE(numer_faktury,RIGHT(numer_faktury,5),''),45,'0'))+1,1) AS NumerFaktury FROM faktura WHERE LEFT(numer_faktury,1)!='K' AND RIGHT(numer_faktury,4)=@a"))[2];
                 if (mdr.Read())
                 {
-                    wstaw9 = mdr["NumerFaktury"].ToString();
+                    numerFaktury = mdr["NumerFaktury"].ToString();
                     
                 }
                 else
@@ -583,7 +580,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(id_karty)+1,1) AS IdKarty FROM karta_transakcji");
                 if (mdr.Read())
                 {
-                    wstaw10 = mdr["IdKarty"].ToString();
+                    idKarty = mdr["IdKarty"].ToString();
                     
                 }
                 else
@@ -592,7 +589,7 @@ namespace FENLETEC.Tool.Views
                 mdr = this.WykonajZapytania("SELECT IFNULL(MAX(rodzina_oplat)+1,1) AS RodzinaOplat FROM czynnosc");
                 if (mdr.Read())
                 {
-                    wstaw11 = mdr["RodzinaOplat"].ToString();
+                    rodzinaOplat = mdr["RodzinaOplat"].ToString();
                     
                 }
                 else
@@ -607,7 +604,7 @@ namespace FENLETEC.Tool.Views
                 {
                     // The UPDATE has no WHERE, so every row in Ostatnie_id receives the same
                     // values.
-                    queries.Add("UPDATE Ostatnie_id SET id_czynnosci='" + wstaw1 + "', id_oplaty='" + wstaw2 + "', id_klienta='" + wstaw3 + "', id_klienta_archiwum='" + wstaw4 + "', id_klienta_kasy='" + wstaw5 + "', id_zalacznika='" + wstaw6 + "', numer_repertorium='" + wstaw7 + "', numer_aktu='" + wstaw8 + "', numer_faktury='" + wstaw9 + "', id_karty='" + wstaw10 + "', rodzina_oplat='" + wstaw11 + "'");
+                    queries.Add("UPDATE Ostatnie_id SET id_czynnosci='" + idCzynnosci + "', id_oplaty='" + idOplaty + "', id_klienta='" + idKlienta + "', id_klienta_archiwum='" + idKlientaArchiwum + "', id_klienta_kasy='" + idKlientaKasy + "', id_zalacznika='" + idZalacznika + "', numer_repertorium='" + numerRepertorium + "', numer_aktu='" + numerAktu + "', numer_faktury='" + numerFaktury + "', id_karty='" + idKarty + "', rodzina_oplat='" + rodzinaOplat + "'");
                 }
                 else
                 {
@@ -792,7 +789,7 @@ namespace FENLETEC.Tool.Views
 
         #region Metody wykonujące zapytania
 
-        private void WykonajZapytania1(Queries zapytania)
+        private void WykonajZapytaniaMimoBledow(Queries zapytania)
         {
 
             // Uses a separate connection, closed when all statements have been attempted.
