@@ -267,7 +267,7 @@ namespace FENLETEC.Tests
 						((DateTimePicker)form.Controls.Find("doDTP", true)[0]).Value = new DateTime(2026, 3, 12);
 						chosen = form.Controls.Find("newStatCB", true)[0].Text;
 						((Button)form.Controls.Find("pokazBT", true)[0]).PerformClick();
-						shown = form.Controls.Find("textBox1", true)[0].Text;
+						shown = form.Controls.Find("logiTextBox", true)[0].Text;
 						((Button)form.Controls.Find("zmienBT", true)[0]).PerformClick();
 					}
 					finally

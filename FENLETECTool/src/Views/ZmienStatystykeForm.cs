@@ -14,7 +14,7 @@ namespace FENLETEC.Tool.Views
 	public class ZmienStatystykeForm : Form
 	{
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.TextBox textBox1;
+		private System.Windows.Forms.TextBox logiTextBox;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.DateTimePicker odDTP;
 		private System.Windows.Forms.DateTimePicker doDTP;
@@ -41,7 +41,7 @@ namespace FENLETEC.Tool.Views
 		
 		private void InitializeComponent()
 		{
-			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.logiTextBox = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.odDTP = new System.Windows.Forms.DateTimePicker();
 			this.doDTP = new System.Windows.Forms.DateTimePicker();
@@ -61,13 +61,13 @@ namespace FENLETEC.Tool.Views
 			this.groupBox3.SuspendLayout();
 			this.SuspendLayout();
 			//
-			// textBox1
+			// logiTextBox
 			//
-			this.textBox1.Location = new System.Drawing.Point(4, 93);
-			this.textBox1.Multiline = true;
-			this.textBox1.Name = "textBox1";
-			this.textBox1.Size = new System.Drawing.Size(686, 373);
-			this.textBox1.TabIndex = 0;
+			this.logiTextBox.Location = new System.Drawing.Point(4, 93);
+			this.logiTextBox.Multiline = true;
+			this.logiTextBox.Name = "logiTextBox";
+			this.logiTextBox.Size = new System.Drawing.Size(686, 373);
+			this.logiTextBox.TabIndex = 0;
 			//
 			// label1
 			//
@@ -210,7 +210,7 @@ namespace FENLETEC.Tool.Views
 			this.Controls.Add(this.groupBox3);
 			this.Controls.Add(this.groupBox1);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.textBox1);
+			this.Controls.Add(this.logiTextBox);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "ZmienStatystykeForm";
 			this.Text = "Zmiana statystyki";
@@ -301,7 +301,7 @@ namespace FENLETEC.Tool.Views
 			ListaCzynnosciRepertorium items = ListaCzynnosciRepertorium.CreatePowWyp(odDTP.Value, doDTP.Value);
 			for( int i = 0; i < items.Count; i++ )
 			{
-				textBox1.Text = textBox1.Text + (i + 1) + "/" + items.Count + " - " + items[i].Dane.NumerRepertorium + " " + items[i].Dane.Data.ToShortDateString() + " " + items[i].Dane.Tytul + "\r\n";
+				logiTextBox.Text = logiTextBox.Text + (i + 1) + "/" + items.Count + " - " + items[i].Dane.NumerRepertorium + " " + items[i].Dane.Data.ToShortDateString() + " " + items[i].Dane.Tytul + "\r\n";
 			}
 		}
 		
@@ -341,7 +341,7 @@ namespace FENLETEC.Tool.Views
 				// way through, the entries before it are already changed.
 				DataBaseEx.Query(items[i].Rodzaje.Save(items[i].Dane.IdCzynnosci));
 				
-				textBox1.Text = textBox1.Text + (i + 1) + "/" + items.Count + " - " + items[i].Dane.IdCzynnosci + " " + items[i].Dane.Data.ToShortDateString() + " " + items[i].Dane.Tytul + "\r\n";
+				logiTextBox.Text = logiTextBox.Text + (i + 1) + "/" + items.Count + " - " + items[i].Dane.IdCzynnosci + " " + items[i].Dane.Data.ToShortDateString() + " " + items[i].Dane.Tytul + "\r\n";
 			}
 		}
 		
