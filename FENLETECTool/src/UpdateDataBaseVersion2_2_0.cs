@@ -25,9 +25,7 @@ namespace FENLETEC.Tool
 
         public static Queries Create()
         {
-            CreatePowiazanieCzynnoscFakturaTable obj = new CreatePowiazanieCzynnoscFakturaTable();
-
-            return obj.Queries;
+            return new CreatePowiazanieCzynnoscFakturaTable().Queries;
         }
     }
 
@@ -40,9 +38,7 @@ namespace FENLETEC.Tool
 
         public static Queries Create()
         {
-            CreateListaTable obj = new CreateListaTable();
-
-            return obj.Queries;
+            return new CreateListaTable().Queries;
         }
     }
 
@@ -82,9 +78,7 @@ namespace FENLETEC.Tool
 
         public static Queries Create()
         {
-            UpdateDataBaseVersion2_2_0 obj = new UpdateDataBaseVersion2_2_0();
-
-            return obj.Queries;
+            return new UpdateDataBaseVersion2_2_0().Queries;
         }
 
         /// <summary>
@@ -177,9 +171,7 @@ namespace FENLETEC.Tool
 
         public static Queries Create()
         {
-            CreateOplataDokListaTable obj = new CreateOplataDokListaTable();
-
-            return obj.Queries;
+            return new CreateOplataDokListaTable().Queries;
         }
     }
 
@@ -193,9 +185,7 @@ namespace FENLETEC.Tool
 
         public static Queries Create()
         {
-            CreateNaglowekTable obj = new CreateNaglowekTable();
-
-            return obj.Queries;
+            return new CreateNaglowekTable().Queries;
         }
     }
 
