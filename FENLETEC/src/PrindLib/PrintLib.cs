@@ -294,7 +294,7 @@ namespace FENLETEC.PrindLib
          for (int i = 1; i < Childrens.Count; i++)
          {
            // Each child starts where the previous one ends, so sizes must be set before positions.
-           PrintSquare prev = Childrens[i-1] as PrintSquare;
+           PrintSquare prev = Childrens[i-1];
            Childrens[i].Poz.X = prev.Poz.X + prev.Size.Width;
            Childrens[i].Poz.Y =  prev.Poz.Y;
          }
@@ -303,7 +303,7 @@ namespace FENLETEC.PrindLib
        {
          for (int i = 1; i < Childrens.Count; i++)
          {
-           PrintSquare prev = Childrens[i-1] as PrintSquare;
+           PrintSquare prev = Childrens[i-1];
            Childrens[i].Poz.X = prev.Poz.X;
            Childrens[i].Poz.Y =  prev.Poz.Y + prev.Size.Height;
          }
@@ -379,10 +379,8 @@ namespace FENLETEC.PrindLib
 
    public virtual object Clone()
    {
-     PrintSquare ret = new PrintSquare();
-     // The new PrintSquare above is thrown away; MemberwiseClone shares Font and TextFormat, so
-     // Frame and the children are copied by hand.
-     ret = (PrintSquare)this.MemberwiseClone();
+     // MemberwiseClone shares Font and TextFormat, so Frame and the children are copied by hand.
+     PrintSquare ret = (PrintSquare)this.MemberwiseClone();
      ret.Childrens = new PrintSquareList(ret);
      ret.Frame = new Rant();
      ret.Frame.Up = Frame.Up;
@@ -588,7 +586,7 @@ namespace FENLETEC.PrindLib
      int counter = 0;
      float szablonheight = Size.Height;
      float actualHeight = 0;
-     float actualwidth = 0;
+     float rowHeight = 0;
      page = new PrintSquare();
      page.ChildrenArrange = this.ChildrenArrange;
      page.Childrens.Clear();
@@ -611,8 +609,8 @@ namespace FENLETEC.PrindLib
      //liczba elementow  listy rosnie wraz z dzieleniem elementow
      for (counter = 0; counter < newList.Count; counter++)
      {
-       actualwidth = 0;
-       PrintSquare ps = newList[counter] as PrintSquare;
+       rowHeight = 0;
+       PrintSquare ps = newList[counter];
          ps.WidthSizeType = SizeType.Absolute;
          ps.HeightSizeType = SizeType.Absolute;
        
@@ -707,7 +705,7 @@ namespace FENLETEC.PrindLib
                  ps.Text = ps.Text.Remove(charsfit);
                }
                //drugi dostaje co sie nie zmiescilo  zostawiajac miejsce na stopke
-               (newList[counter + 1] as PrintSquare).Text = (newList[counter + 1] as PrintSquare).Text.Remove(0, charsfit);
+               newList[counter + 1].Text = newList[counter + 1].Text.Remove(0, charsfit);
 
                // przygotuj nastepna strone do wstawiania bekiów
                counter++;
@@ -771,24 +769,24 @@ namespace FENLETEC.PrindLib
                // Each cell in the row is measured on its own, and the tallest becomes the row
                // height, so all cells in one row line up.
                s.Size.Height = getSquareHeightToFit(s, g);
-               if (s.Size.Height > actualwidth)
+               if (s.Size.Height > rowHeight)
                {
-                 actualwidth = s.Size.Height;
+                 rowHeight = s.Size.Height;
                }
              }
-             ps.Size.Height = actualwidth;
+             ps.Size.Height = rowHeight;
              for (int i = 0; i < ps.Childrens.Count; i++)
              {
-               ps.Childrens[i].Size.Height = actualwidth;
+               ps.Childrens[i].Size.Height = rowHeight;
              }
 
-             actualHeight += actualwidth;
+             actualHeight += rowHeight;
 
              if (actualHeight > szablonheight)
              {
                // resetowanie wysokosci do granic strony 
 
-               float rest = szablonheight - (actualHeight - actualwidth);     //reszta do szablonheight
+               float rest = szablonheight - (actualHeight - rowHeight);     //reszta do szablonheight
                float newheightsize = (int)(rest / ps.Font.Height) * ps.Font.Height; //newheightsize to  wysokoc tyle ile sie da wsadzid na jednej stronie
                if (newheightsize == 0)
                  continue;
@@ -807,7 +805,7 @@ namespace FENLETEC.PrindLib
                    ps.Childrens[i].Text = ps.Childrens[i].Text.Remove(charsfit);
                  }
                  //drugiwybor dostaje co sie nie zmiescilo  zostawiajac miejsce na stopke
-                 (newList[counter + 1] as PrintSquare).Childrens[i].Text = (newList[counter + 1] as PrintSquare).Childrens[i].Text.Remove(0, charsfit);
+                 newList[counter + 1].Childrens[i].Text = newList[counter + 1].Childrens[i].Text.Remove(0, charsfit);
                }
                // przygotuj nastepna strone do wstawiania bekiów
                counter++;
@@ -902,7 +900,7 @@ namespace FENLETEC.PrindLib
      int counter = 0;
      float szablonheight = Size.Height;
      float actualHeight = 0;
-     float actualwidth = 0;
+     float rowHeight = 0;
      page = new PrintSquare();
      page.ChildrenArrange = this.ChildrenArrange;
      page.Childrens.Clear();
@@ -925,8 +923,8 @@ namespace FENLETEC.PrindLib
      //liczba elementow  listy rosnie wraz z dzieleniem elementow
      for (counter = 0; counter < newList.Count; counter++)
      {
-       actualwidth = 0;
-       PrintSquare ps = newList[counter] as PrintSquare;
+       rowHeight = 0;
+       PrintSquare ps = newList[counter];
        ps.WidthSizeType = SizeType.Absolute;
        ps.HeightSizeType = SizeType.Absolute;
 
@@ -937,24 +935,24 @@ namespace FENLETEC.PrindLib
          s.HeightSizeType = SizeType.Absolute;
 
          s.Size.Height = getSquareHeightToFit(s, g);
-         if (s.Size.Height > actualwidth)
+         if (s.Size.Height > rowHeight)
          {
-           actualwidth = s.Size.Height;
+           rowHeight = s.Size.Height;
          }
        }
-       ps.Size.Height = actualwidth;
+       ps.Size.Height = rowHeight;
        for (int i = 0; i < ps.Childrens.Count; i++)
        {
-         ps.Childrens[i].Size.Height = actualwidth;
+         ps.Childrens[i].Size.Height = rowHeight;
        }
 
-       actualHeight += actualwidth;
+       actualHeight += rowHeight;
 
        if (actualHeight > szablonheight)
        {
          // resetowanie wysokosci do granic strony 
 
-         float rest = szablonheight - (actualHeight - actualwidth);     //reszta do szablonheight
+         float rest = szablonheight - (actualHeight - rowHeight);     //reszta do szablonheight
          // Same whole-line rounding as above; for tables a zero result ends the page instead of
          // skipping the row.
          float newheightsize = (int)(rest / ps.Font.Height) * ps.Font.Height; //newheightsize to  wysokoc tyle ile sie da wsadzid na jednej stronie
@@ -981,7 +979,7 @@ namespace FENLETEC.PrindLib
              ps.Childrens[i].Text = ps.Childrens[i].Text.Remove(charsfit);
            }
            //drugiwybor dostaje co sie nie zmiescilo  zostawiajac miejsce na stopke
-           (newList[counter + 1] as PrintSquare).Childrens[i].Text = (newList[counter + 1] as PrintSquare).Childrens[i].Text.Remove(0, charsfit);
+           newList[counter + 1].Childrens[i].Text = newList[counter + 1].Childrens[i].Text.Remove(0, charsfit);
          }
          // przygotuj nastepna strone do wstawiania bekiów
          counter++;
